@@ -59,19 +59,21 @@ namespace UnityEngine {
 
 		public static void Frame() {
 			Time.deltaTime = 1f / 30;
-			foreach (var b in Behaviours())
+			// Objects made during the frame are not started, so they wait for the next one.
+			var all = scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
+			foreach (var b in all)
 				if (b.gameObject.activeInHierarchy && awoken.Add(b)) b.Call("Awake", null);
-			foreach (var b in Behaviours())
+			foreach (var b in all)
 				if (b.enabled && b.gameObject.activeInHierarchy && started.Add(b)) {
 					b.Call("Start", null);
 					b.Call("Main", null);
 				}
 			Step();
-			foreach (var b in Behaviours())
+			foreach (var b in all)
 				if (Live(b)) b.Call("Update", null);
 			foreach (var r in routines.ToArray())
 				if (routines.Contains(r) && r.frame < frame && r.until <= Time.time) Resume(r);
-			foreach (var b in Behaviours())
+			foreach (var b in all)
 				if (Live(b)) b.Call("LateUpdate", null);
 			foreach (var d in doomed.ToArray())
 				if (d.Item2 <= Time.time) {
@@ -91,7 +93,6 @@ namespace UnityEngine {
 			Time.time += Time.deltaTime;
 		}
 
-		static MonoBehaviour[] Behaviours() { return scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray(); }
 		static bool Live(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy && started.Contains(b); }
 		static bool Kept(GameObject g) { return g.kept || g.transform.parent && Kept(g.transform.parent.gameObject); }
 

@@ -33,6 +33,7 @@ public class GameTests {
 		return GameObject.Find("gameStage").GetComponent<bodyInstanser>();
 	}
 
+	static int[] Stars() { return new[] { "stage1Per", "stage1Time", "stage1Count", "progress" }.Select(k => PlayerPrefs.GetInt(k)).ToArray(); }
 	static bool Shows(string text) { return Scenes.Texts().Contains(text); }
 	static GameObject Shape() { return Player.scene.Find(g => g.activeInHierarchy && g.rigidbody); }
 
@@ -75,7 +76,7 @@ public class GameTests {
 		Drop(200, 150, 3);
 		Assert.True(Shows("stage complete"));
 		Assert.False(bodyInstanser.input);
-		Assert.Equal(new[] { 1, 1, 1, 3 }, new[] { "stage1Per", "stage1Time", "stage1Count", "progress" }.Select(k => PlayerPrefs.GetInt(k)));
+		Assert.Equal(new[] { 1, 1, 1, 3 }, Stars());
 		Click(240, 160);
 		Assert.Equal("chapter1", Application.loadedLevelName);
 	}
@@ -88,7 +89,7 @@ public class GameTests {
 			PlayerPrefs.SetInt("progress", 2);
 		});
 		Drop(200, 150, 3);
-		Assert.Equal(new[] { 1, 1, 1, 3 }, new[] { "stage1Per", "stage1Time", "stage1Count", "progress" }.Select(k => PlayerPrefs.GetInt(k)));
+		Assert.Equal(new[] { 1, 1, 1, 3 }, Stars());
 	}
 
 	[Fact]
