@@ -102,9 +102,9 @@ namespace UnityEngine {
 			Resume(r);
 		}
 
-		// yield null waits for the next frame, WaitForSeconds for its time.
+		// yield null waits for the next frame, WaitForSeconds for its time; a deactivated object's routines stop, as in Unity.
 		static void Resume(Routine r) {
-			if (!r.owner || !r.it.MoveNext()) {
+			if (!r.owner || !r.owner.gameObject.activeInHierarchy || !r.it.MoveNext()) {
 				routines.Remove(r);
 				return;
 			}

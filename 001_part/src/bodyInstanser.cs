@@ -95,9 +95,9 @@ public class bodyInstanser : MonoBehaviour{
 		iconChanger();
 		
 		if(PlayerPrefs.GetInt("sound")==0)
-			soundButton.renderer.material.mainTextureOffset=new Vector2(0.5f,0); //ставим музыку
+			soundButton.renderer.material.mainTextureOffset=new Vector2(0,0); //ставим музыку
 		else
-			soundButton.renderer.material.mainTextureOffset=new Vector2(0,0);
+			soundButton.renderer.material.mainTextureOffset=new Vector2(0.5f,0);
 	}
 	
 	//генерим материалы
@@ -181,7 +181,7 @@ public class bodyInstanser : MonoBehaviour{
 			iconChanger();
 		}
 		//а если тела закончились и мы не кидаем тело и процент не апнули
-		if(count>=body.Length&&!push&&!(GPcomplite>=zadaniePercent)){
+		if(count>=body.Length&&!push&&!(Mathf.Round(GPcomplite*1000)/10>=zadaniePercent)){
 			stageBraker.failedMenu=true;//показать менюшку фейла
 			input=false;//заблочить управление
 		}

@@ -58,7 +58,7 @@ public class button : MonoBehaviour {
 			var pressedScaleY=transform.localScale;
 				pressedScaleY.y=pressedY;
 			transform.localScale=pressedScaleY;
-			if(PlayerPrefs.GetInt("sound")==1) //playing sound if it needed
+			if(PlayerPrefs.GetInt("sound")==0) //playing sound if it needed
 				clickSource.audio.Play();
 		}
 	}

@@ -57,7 +57,7 @@ public RaycastHit hit;
 			pressedScaleY.y=pressedY;
 			transform.localScale=pressedScaleY;
 			
-			if(PlayerPrefs.GetInt("sound")==1){//playing sound if it needed
+			if(PlayerPrefs.GetInt("sound")==0){//playing sound if it needed
 				// Playback starts 0.2 s into the clip.
 				clickSource.audio.time=0.2f;
 				clickSource.audio.Play();

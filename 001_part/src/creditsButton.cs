@@ -59,7 +59,7 @@ public class creditsButton : MonoBehaviour {
 				pressedScaleY.y=pressedY;
 			transform.localScale=pressedScaleY;
 			//проигрываем звук если нужно (playing sound if it needed) 
-			if(PlayerPrefs.GetInt("sound")==1){
+			if(PlayerPrefs.GetInt("sound")==0){
 				// Playback starts 0.96 s into the clip.
 				clickSource.audio.time=0.96f;
 				clickSource.audio.Play();

@@ -60,9 +60,9 @@ public class urlScript : MonoBehaviour
 			Vector3 localScale2 = transform.localScale;
 			float appliedY = localScale2.y = pressedY;
 			Vector3 appliedScale2 = transform.localScale = localScale2;
-			// The click plays only when the sound setting is 1, starting 0.96 seconds into the
+			// The click plays only when the sound setting is 0 (on), starting 0.96 seconds into the
 			// clip.
-			if (PlayerPrefs.GetInt("sound") == 1)
+			if (PlayerPrefs.GetInt("sound") == 0)
 			{
 				clickSource.audio.time = 0.96f;
 				clickSource.audio.Play();

@@ -34,8 +34,8 @@ public class verificationZone : MonoBehaviour
 			((Component)this).gameObject.active = false;
 			((Component)warning).active = true;
 			Debug.Log("DEST TRUE");
-			yield return null;
 			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			yield return null;
 		}
 		else
 		{
@@ -60,8 +60,8 @@ public class verificationZone : MonoBehaviour
 				((Component)child).gameObject.SetActive(true);
 				global::UnityScript.Lang.UnityRuntimeServices.Update(enumerator, child);
 			}
-			yield return null;
 			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			yield return null;
 		}
 	}
 }

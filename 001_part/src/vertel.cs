@@ -72,7 +72,7 @@ public class vertel : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		randomRotVelocity = ((Component)this).rigidbody.velocity + new Vector3(0, 0, 180 * leftRight);
 		newVelocity = randomRotVelocity.normalized * rotSpeed;
-		while (!(((Component)this).rigidbody.angularVelocity.z >= rotSpeed - 0.05f) && !pauseMenu.pause)
+		while (!(((Component)this).rigidbody.angularVelocity.z / randomRotVelocity.normalized.z >= rotSpeed - 0.05f) && !pauseMenu.pause)
 		{
 			// Recovers the current speed along the spin axis. SmoothDamp then eases it toward
 			// rotSpeed over smoothTime. The loop ends within 0.05 of rotSpeed or on pause.
