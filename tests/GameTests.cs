@@ -103,12 +103,15 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void WinWithTheLastShapeReplacesTheFailMenu() {
+	public void WinWithTheLastShapeNeverShowsTheFailMenu() {
 		Play();
 		for (var x = 120; x <= 300; x += 30) Drop(x, 220, 0);
-		Drop(240, 150, 3);
-		Assert.True(Shows("stage complete"));
+		Player.Press(240, 150);
+		Player.Wait(3);
+		Player.Release(240, 150);
 		Assert.False(Shows("stage failed"));
+		Player.Frame();
+		Assert.True(Shows("stage complete") && !stageBraker.failedMenu);
 	}
 
 	[Fact]

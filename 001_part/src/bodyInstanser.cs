@@ -181,7 +181,7 @@ public class bodyInstanser : MonoBehaviour{
 			iconChanger();
 		}
 		//а если тела закончились и мы не кидаем тело и процент не апнули
-		if(count>=body.Length&&!push&&!(Mathf.Round(GPcomplite*1000)/10>=zadaniePercent)){
+		if(count>=body.Length&&!push&&!(Mathf.Round((GPcomplite+GPrealTime/GP)*1000)/10>=zadaniePercent)){
 			stageBraker.failedMenu=true;//показать менюшку фейла
 			input=false;//заблочить управление
 		}

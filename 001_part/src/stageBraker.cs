@@ -18,7 +18,7 @@ public class stageBraker : MonoBehaviour {
 	}
 	
 	public virtual void Update(){
-		// The last shape can set both flags, the fail one first: a win replaces the fail menu.
+		// Should both flags be up, a win replaces the fail menu.
 		if(winMenu&&!saved){
 			saved=true;
 			failMenuGo.SetActiveRecursively(false);
