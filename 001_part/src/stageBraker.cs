@@ -18,10 +18,8 @@ public class stageBraker : MonoBehaviour {
 	}
 	
 	public virtual void Update(){
-		// Should both flags be up, a win replaces the fail menu.
 		if(winMenu&&!saved){
 			saved=true;
-			failMenuGo.SetActiveRecursively(false);
 			winMenuGo.SetActiveRecursively(true);
 			//звезды: процент, время, количество телец
 			var won=star("Per",1);
@@ -29,7 +27,7 @@ public class stageBraker : MonoBehaviour {
 			won+=star("Count",bodyInstanser.count<=bodyInstanser.zadanieB?1:0);
 			PlayerPrefs.SetInt("progress",PlayerPrefs.GetInt("progress")+won);
 		}
-		else if(failedMenu&&!winMenu&&!failMenuGo.active){
+		else if(failedMenu&&!failMenuGo.active){
 			failMenuGo.SetActiveRecursively(true);
 		}
 	}
